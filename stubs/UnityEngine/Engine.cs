@@ -114,7 +114,7 @@ namespace UnityEngine {
 					invokes.RemoveAt(i--);
 				Send(call.target, call.method);
 			}
-			GUI.labels.Clear();
+			GUI.drawn.Clear();
 			Event.current.type = Input.pressed.Count > 0 || GUI.typed != "" ? EventType.KeyDown : EventType.Repaint;
 			foreach (MonoBehaviour behaviour in behaviours)
 				Send(behaviour, "OnGUI");
@@ -154,12 +154,18 @@ namespace UnityEngine {
 						SendAll(a.gameObject, "OnTriggerEnter", b);
 						SendAll(b.gameObject, "OnTriggerEnter", a);
 					} else {
-						ContactPoint[] contacts = { new ContactPoint { point = (pa + pb) * 0.5f } };
+						Vector3 middle = new Vector3(Middle(pa.x, sa.x, pb.x, sb.x), Middle(pa.y, sa.y, pb.y, sb.y), Middle(pa.z, sa.z, pb.z, sb.z));
+						ContactPoint[] contacts = { new ContactPoint { point = middle } };
 						SendAll(a.gameObject, "OnCollisionEnter", new Collision { gameObject = b.gameObject, contacts = contacts });
 						SendAll(b.gameObject, "OnCollisionEnter", new Collision { gameObject = a.gameObject, contacts = contacts });
 					}
 				}
 			}
+		}
+
+		// The middle of where two boxes overlap, along one axis.
+		static float Middle(float a, float aSize, float b, float bSize) {
+			return (Math.Max(a - aSize / 2, b - bSize / 2) + Math.Min(a + aSize / 2, b + bSize / 2)) / 2;
 		}
 
 		// An object with a Renderer that was in the camera's view and is no longer.

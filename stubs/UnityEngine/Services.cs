@@ -115,7 +115,8 @@ namespace UnityEngine {
 		public static GUISkin skin;
 		public static Color color = Color.white;
 
-		public static readonly List<DrawnLabel> labels = new List<DrawnLabel>();
+		// What the labels and text areas drew in the last frame, for the host to show.
+		public static readonly List<DrawnText> drawn = new List<DrawnText>();
 		internal static float mouseX;
 		internal static float mouseY;
 		internal static bool mouseHeld;
@@ -124,14 +125,14 @@ namespace UnityEngine {
 		internal static string focused;
 		static string nextControlName;
 
-		public struct DrawnLabel {
-			public Rect position;
+		public struct DrawnText {
+			public string control;
 			public string text;
 			public Color color;
 		}
 
 		public static void Label(Rect position, string text) {
-			labels.Add(new DrawnLabel { position = position, text = text, color = color });
+			drawn.Add(new DrawnText { control = "label", text = text, color = color });
 		}
 
 		// True in the frame a click lands in it.
@@ -151,12 +152,15 @@ namespace UnityEngine {
 			nextControlName = null;
 			if (clicked && position.Contains(mouseX, mouseY))
 				focused = name;
-			if (name == null || focused != name)
-				return text;
-			if (Input.GetKey("backspace") && text.Length > 0)
-				text = text.Substring(0, text.Length - 1);
-			text += typed;
-			return text.Length > maxLength ? text.Substring(0, maxLength) : text;
+			if (name != null && focused == name) {
+				if (Input.GetKey("backspace") && text.Length > 0)
+					text = text.Substring(0, text.Length - 1);
+				text += typed;
+				if (text.Length > maxLength)
+					text = text.Substring(0, maxLength);
+			}
+			drawn.Add(new DrawnText { control = "text area", text = text, color = color });
+			return text;
 		}
 
 		public static void SetNextControlName(string name) {
