@@ -36,6 +36,8 @@ namespace UnityEngine {
 			Input.held.Clear();
 			Input.pressed.Clear();
 			GUI.mouseHeld = false;
+			GUI.clicked = false;
+			GUI.typed = "";
 			GUI.focused = null;
 			Load(level);
 		}
