@@ -111,12 +111,12 @@ public static class Scenes {
 		Thing("Wall", "Wall", 0, 0, 8.712966f, 4, 1, 4, "Wall");
 		GameObject shell = Prefab(Solid(Thing("Shell", "Untagged", 0, 0, 0, 1, 1, 1, "Shell"), true), true);
 		BulletController shellController = shell.AddComponent<BulletController>();
-		shellController.speed = 40;
-		shellController.bounce = 20;
+		shellController.speed = 10;
+		shellController.bounce = 10;
 		CannonController cannon = Thing("Cannon", "Cannon", 0, 0, 8.712966f, 8, 3, 2, "Cannon").AddComponent<CannonController>();
 		cannon.rotateSpeed = 30;
 		cannon.bullet = shell.rigidbody;
-		cannon.bulletSpeed = 40;
+		cannon.bulletSpeed = 10;
 		Thing("CannonBase", "CannonBase", 0, 0, 8.712966f, 6, 4, 2, "CannonBase");
 		Thing("Wheel1", "Untagged", -50, 19.5f, 7, 3, 3, 1, "Wheel").AddComponent<WheelController>().rotateSpeed = 90;
 		Thing("Wheel2", "Untagged", -45, 19.5f, 7, 3, 3, 1, "Wheel").AddComponent<WheelController>().rotateSpeed = 90;
