@@ -92,6 +92,11 @@ public class LevelTests {
 		Assert.Equal(1, Play.Count("Bullet"));
 		Play.Click(450, 650);
 		Assert.Equal(2, Play.Count("Bullet"));
+		Engine.Run(24);
+		Play.Click(450, 650);
+		Assert.Equal(2, Play.Count("Bullet"));
+		Play.Click(450, 650);
+		Assert.Equal(3, Play.Count("Bullet"));
 	}
 
 	[Theory]
