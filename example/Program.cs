@@ -16,8 +16,9 @@ public static class Program {
 		Engine.Start(args.Length > 0 ? int.Parse(args[0]) : 0);
 		string line;
 		while ((line = Console.ReadLine()) != null) {
-			string[] words = line.Trim().Split(' ');
-			string rest = line.Trim().Substring(words[0].Length).Trim();
+			string command = line.Trim();
+			string[] words = command.Split(' ');
+			string rest = command.Substring(words[0].Length).Trim();
 			switch (words[0]) {
 				case "run": Engine.Run(int.Parse(rest)); Show(); break;
 				case "hold": Engine.Hold(rest); break;

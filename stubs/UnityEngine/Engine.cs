@@ -83,7 +83,7 @@ namespace UnityEngine {
 			invokes.Clear();
 			touching.Clear();
 			Application.loadedLevel = level;
-			levelStart = Time.time;
+			levelStart = frame * step;
 			Time.timeSinceLevelLoad = 0;
 			buildLevel(level);
 		}
@@ -128,7 +128,6 @@ namespace UnityEngine {
 			GUI.typed = "";
 			frame++;
 			if (nextLevel != null) {
-				Time.time = frame * step;
 				int level = nextLevel.Value;
 				nextLevel = null;
 				Load(level);
