@@ -82,6 +82,7 @@ namespace UnityEngine {
 			objects.Clear();
 			invokes.Clear();
 			touching.Clear();
+			GUI.drawn.Clear();
 			Application.loadedLevel = level;
 			levelStart = frame * step;
 			Time.timeSinceLevelLoad = 0;
