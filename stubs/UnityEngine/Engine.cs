@@ -31,7 +31,6 @@ namespace UnityEngine {
 		// A new run: time from 0, no input, the level loaded.
 		public static void Start(int level) {
 			frame = 0;
-			Time.time = 0;
 			nextLevel = null;
 			Input.held.Clear();
 			Input.pressed.Clear();
