@@ -13,12 +13,18 @@ public class CannonController : MonoBehaviour
 
     public int bulletSpeed;
 
+    private bool spaceDown;
+
     public virtual void Start()
     {
     }
 
     public virtual void Update()
     {
+        // GetKeyDown holds only in the frame the key went down, which may run no physics step or
+        // two, so the press is kept for the next FixedUpdate.
+        if (Input.GetKeyDown("space"))
+            spaceDown = true;
     }
 
     public virtual void FixedUpdate()
@@ -43,13 +49,14 @@ public class CannonController : MonoBehaviour
         Rigidbody bulletCopy = null;
         Vector3 vector;
         Vector3 vector2;
-        if (Input.GetKeyDown("space"))
+        if (spaceDown)
         {
+            spaceDown = false;
             // The shell spawns at the same fixed depth used for enemies, so their triggers meet in
             // one plane.
             vector = new Vector3(transform.position.x, transform.position.y, 8.712966f);
             bulletCopy = (Rigidbody)Instantiate(bullet, vector, Quaternion.identity);
-            vector2 = Quaternion.Euler(new Vector3(0, 0, transform.eulerAngles.z)) * transform.right;
+            vector2 = transform.right;
             bulletCopy.rigidbody.AddForce(vector2 * bulletSpeed, ForceMode.Impulse);
         }
     }

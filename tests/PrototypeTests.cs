@@ -55,8 +55,8 @@ public class PrototypeTests {
 		Assert.InRange(Thing("Cannon").eulerAngles.z, 329.39f, 330.01f);
 	}
 
-	// Fired steeply up, the shell comes down on the ground and bounces back up, and falls through
-	// once its bounces have run out.
+	// Fired at the top tilt, the shell comes down on the ground and bounces back up, and falls
+	// through once its bounces have run out.
 	[Fact]
 	public void AShellBouncesOffTheGroundUntilItsBouncesRunOut() {
 		Play.Start(6);
@@ -64,8 +64,13 @@ public class PrototypeTests {
 		Engine.Hold("up");
 		Engine.Run(100);
 		Engine.Release("up");
-		Play.Output(() => Play.Press("space"));
+		Play.Output(() => {
+			Play.Press("space");
+			Engine.Run(1);
+		});
 		BulletController shell = Play.Script<BulletController>();
+		// The shell leaves along the barrel, at the cannon's tilt.
+		Assert.Equal(10 * System.Math.Cos(Thing("Cannon").eulerAngles.z * System.Math.PI / 180), shell.rigidbody.velocity.x, 3);
 		int bounces = 0;
 		float lastSpeed = 0;
 		Play.Output(() => {
