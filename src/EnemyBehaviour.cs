@@ -63,8 +63,7 @@ public class EnemyBehaviour : MonoBehaviour{
             PlayerScript3.score += 10;
 		}
 		
-		// While hit stays 1, an impulse is added on every physics step. Direction 1 pushes along
-		// the negative of dir.
+		// A hit adds one impulse and is then cleared. Direction 1 pushes along the negative of dir.
 		if (hit==1){
 			Vector3 dir = new Vector3 ();
 			if (direction==1){
@@ -75,6 +74,7 @@ public class EnemyBehaviour : MonoBehaviour{
 				dir = (Quaternion.Euler(new Vector3(0, 0, transform.eulerAngles.z)) * transform.up);
                 rigidbody.AddRelativeForce(dir * force, ForceMode.Impulse);
 			}
+			hit = 0;
 		}
 		
 		

@@ -50,6 +50,10 @@ public class CombatTests {
 		Engine.Run(10);
 		Assert.True(fromTheRight.rigidbody.velocity.y < 0);
 		Assert.True(fromTheLeft.rigidbody.velocity.y > 0);
+		// One hit, one knock: the enemy does not speed up afterwards.
+		Vector3 knocked = fromTheRight.rigidbody.velocity;
+		Engine.Run(10);
+		Assert.Equal(knocked, fromTheRight.rigidbody.velocity);
 	}
 
 	[Fact]
