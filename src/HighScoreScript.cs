@@ -58,10 +58,15 @@ public class HighScoreScript : MonoBehaviour {
 		var ab = true;
 		var a = true;
 		var index= default(int);
+		// The saved table is read first, so a game that ends before the high-score scene has been
+		// opened in this run keeps the stored entries.
+		for (int i = 0 ; i < 5 ; i++) {
+			usernames[i] = PlayerPrefs.GetString(RuntimeServices.op_Addition("username", i));
+			scores[i] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("score", i));
+		}
 		for (int i = 0 ; i < 5 ; i++) {
 			String key = usernames[i];
-			// The null check covers slots never loaded from PlayerPrefs. Names are compared as
-			// strings.
+			// Names are compared as strings.
 			if (key != null && username.Equals(key.ToString())) {
 				a = false;
 				index = i;

@@ -123,6 +123,9 @@ public class LevelTests {
 	public void TheLivesShowTheirMaterialAndAtNoneTheNameAndScoreGoToTheTable(int level) {
 		Play.Start(level);
 		PlayerPrefs.SetString("currentUsername", "EVE");
+		// Left by an earlier run, whose table this run has not yet read.
+		PlayerPrefs.SetString("username0", "ZED");
+		PlayerPrefs.SetInt("score0", 20);
 		Engine.Run(1);
 		Play.SetScores(30);
 		Rigidbody shot = Play.EnemyPrefab().bullet;
@@ -134,5 +137,7 @@ public class LevelTests {
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.Equal("EVE", PlayerPrefs.GetString("username0"));
 		Assert.Equal(30, PlayerPrefs.GetInt("score0"));
+		Assert.Equal("ZED", PlayerPrefs.GetString("username1"));
+		Assert.Equal(20, PlayerPrefs.GetInt("score1"));
 	}
 }
