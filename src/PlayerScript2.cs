@@ -15,6 +15,7 @@ public class PlayerScript2 : MonoBehaviour {
 	public static int score;
 	public bool canShoot = true;
 	public int timer = 25;
+	private bool spaceDown;
 	public Material bulletMaterial;
 
 	public void Start () 
@@ -29,6 +30,10 @@ public class PlayerScript2 : MonoBehaviour {
 
 	public void Update ()
 	{
+		// GetKeyDown holds only in the frame the key went down, which may run no physics step, so
+		// the press is kept for the next FixedUpdate.
+		if (Input.GetKeyDown("space"))
+			spaceDown = true;
 
 		// Cooldown counts frames, not seconds: 25 frames between shots, so its length depends on
 		// frame rate.
@@ -154,7 +159,7 @@ public class PlayerScript2 : MonoBehaviour {
 		if (canShoot == true)
 		{
 			Rigidbody bulletcopy = null;
-			if (Input.GetKeyDown("space"))
+			if (spaceDown)
 			{
 
 				Vector3 bulletpos = new Vector3(
@@ -179,5 +184,6 @@ public class PlayerScript2 : MonoBehaviour {
 			}
 
 		}
+		spaceDown = false;
 	}
 }

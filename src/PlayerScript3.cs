@@ -15,6 +15,7 @@ public class PlayerScript3 : MonoBehaviour {
 	public static int score;
 	public bool canShoot = true;
 	public int timer = 25;
+	private bool spaceDown;
 	public Material bulletMaterial;
 
 	public void Start () 
@@ -28,6 +29,10 @@ public class PlayerScript3 : MonoBehaviour {
 
 	public void Update ()
 	{
+		// GetKeyDown holds only in the frame the key went down, which may run no physics step, so
+		// the press is kept for the next FixedUpdate.
+		if (Input.GetKeyDown("space"))
+			spaceDown = true;
 		
 		// 25 frames between shots; at 60 fps about 0.4 s.
 		if (canShoot == false)
@@ -147,7 +152,7 @@ public class PlayerScript3 : MonoBehaviour {
 		if (canShoot == true)
 		{
 			Rigidbody bulletcopy = null;
-			if (Input.GetKeyDown("space"))
+			if (spaceDown)
 			{
 				
 				Vector3 bulletpos = new Vector3(
@@ -172,5 +177,6 @@ public class PlayerScript3 : MonoBehaviour {
 			}
 			
 		}
+		spaceDown = false;
 	}
 }

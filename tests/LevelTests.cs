@@ -86,8 +86,9 @@ public class LevelTests {
 	[InlineData(3)]
 	public void AfterAShotThePlayerWaitsTwentyFiveFrames(int level) {
 		Play.Start(level);
+		// The press fires in the next physics step.
 		Play.Press("space");
-		Engine.Run(23);
+		Engine.Run(24);
 		Play.Click(450, 650);
 		Assert.Equal(1, Play.Count("Bullet"));
 		Play.Click(450, 650);
