@@ -52,7 +52,7 @@ public class GameBehaviour : MonoBehaviour {
 		}
 		// This check runs every frame until scene 4 loads, so SaveHighScore can be called more
 		// than once before the scene changes.
-		if (PlayerScript.lives == 0) {
+		if (PlayerScript.lives <= 0) {
 			username = PlayerPrefs.GetString("currentUsername");
 			score = PlayerScript.score;
 			highScoreScript = ((HighScoreScript)(GetComponent(typeof(HighScoreScript))));

@@ -56,7 +56,7 @@ public class GameBehaviour2 : MonoBehaviour {
 			lives.renderer.material = material3;
 
 		// Lives run out: the stored name and score go to the high-score table, then scene 4 loads.
-		if (PlayerScript2.lives == 0)
+		if (PlayerScript2.lives <= 0)
 		{
 			username = PlayerPrefs.GetString("currentUsername");
 			score = PlayerScript2.score;

@@ -52,7 +52,7 @@ public class GameBehaviour3 : MonoBehaviour {
 			lives.renderer.material = material3;
 		
 		// Lives out: the name and score are written to the high-score table before scene 4 loads.
-		if (PlayerScript3.lives == 0)
+		if (PlayerScript3.lives <= 0)
 		{
 			username = PlayerPrefs.GetString("currentUsername");
 			score = PlayerScript3.score;
