@@ -105,6 +105,8 @@ public class HighScoreScript : MonoBehaviour {
 					print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(usernames[3], " "), scores[3]));
 					print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(usernames[4], " "), scores[4]));
 				}
+				// One slot a name: empty slots share the empty name.
+				break;
 			}
 		}
 		// a stays true only when no slot matched the name.

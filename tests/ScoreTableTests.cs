@@ -34,6 +34,9 @@ public class ScoreTableTests {
 		Assert.Equal(new[] { "BOB 70", "ANN 50", " 0", " 0", " 0" }, Table());
 		Save("ANN", 90);
 		Assert.Equal(new[] { "ANN 90", "BOB 70", " 0", " 0", " 0" }, Table());
+		// A name left empty takes one of the empty slots, not all of them.
+		Save("", 30);
+		Assert.Equal(new[] { "ANN 90", "BOB 70", " 30", " 0", " 0" }, Table());
 	}
 
 	[Fact]
