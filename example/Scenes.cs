@@ -39,7 +39,7 @@ public static class Scenes {
 		EnemyBehaviour enemyBehaviour = enemy.AddComponent<EnemyBehaviour>();
 		enemyBehaviour.moveSpeed = 5;
 		enemyBehaviour.health = 2;
-		enemyBehaviour.force = 0.5f;
+		enemyBehaviour.force = 5;
 		enemyBehaviour.bullet = shot.rigidbody;
 		enemyBehaviour.explosion = explosionObject.rigidbody;
 		GameObject bullet = Prefab(Solid(Thing("Bullet", "Untagged", 0, 0, 0, 1, 2, 1, "Bullet"), true), false);

@@ -40,9 +40,10 @@ public class CombatTests {
 	public void ABulletTakesOneHealthKnocksTheEnemyBackAndScoresFiveOnEachCounter() {
 		Play.Start(1);
 		Engine.Run(1);
-		EnemyBehaviour fromTheRight = Enemy(-20, 30, 1), fromTheLeft = Enemy(20, 30, 2);
-		Play.Spawn(Bullet(), -20, 30, 8);
-		Play.Spawn(Bullet(), 20, 30, 8);
+		// Each in its own lane, hit soon after it comes into view.
+		EnemyBehaviour fromTheRight = Enemy(60, 65, 1), fromTheLeft = Enemy(-60, 31, 2);
+		Play.Spawn(Bullet(), 60, 65, 8);
+		Play.Spawn(Bullet(), -60, 31, 8);
 		Engine.Run(1);
 		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { fromTheRight.health, fromTheRight.hit, fromTheLeft.health, fromTheLeft.hit });
 		Assert.Equal(new[] { 10, 10, 10 }, Scores());
@@ -54,6 +55,11 @@ public class CombatTests {
 		Vector3 knocked = fromTheRight.rigidbody.velocity;
 		Engine.Run(10);
 		Assert.Equal(knocked, fromTheRight.rigidbody.velocity);
+		// The knock carries each enemy to the other lane while it is still in view.
+		while (fromTheRight.transform.position.y > 31 || fromTheLeft.transform.position.y < 65) {
+			Assert.True(Engine.objects.Contains(fromTheRight.gameObject) && Engine.objects.Contains(fromTheLeft.gameObject));
+			Engine.Run(1);
+		}
 	}
 
 	[Fact]
