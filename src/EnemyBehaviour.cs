@@ -51,7 +51,7 @@ public class EnemyBehaviour : MonoBehaviour{
 			// Destroy is deferred, so the explosion and the 10-point award below still happen.
 			Destroy(gameObject);
 			Rigidbody explosionClone = null;
-			Vector3 explosionPos = new Vector3((float)transform.position.x, transform.position.y, (float)10);
+			Vector3 explosionPos = new Vector3(transform.position.x, transform.position.y, 10);
 			explosionClone = (Rigidbody) Instantiate(explosion, explosionPos, Quaternion.identity);
 			playerscript = (PlayerScript) GetComponent(typeof(PlayerScript));
 			PlayerScript.score += 10;
@@ -84,7 +84,7 @@ public class EnemyBehaviour : MonoBehaviour{
 		float fireproject = Random.Range(1,150);
 		if (fireproject==1){
 			Rigidbody shot = null;
-			Vector3 shotPos = new Vector3((float)transform.position.x, transform.position.y, (float)4);
+			Vector3 shotPos = new Vector3(transform.position.x, transform.position.y, 4);
 			shot = (Rigidbody) Instantiate(bullet, shotPos, Quaternion.identity);
 		}
 	}
@@ -94,7 +94,7 @@ public class EnemyBehaviour : MonoBehaviour{
 		if (otherObject.gameObject.tag=="Enemy"){
 			Destroy(gameObject);
 			Rigidbody explosionClone = null;
-			Vector3 explosionPos = new Vector3((float)transform.position.x, transform.position.y, (float)10);
+			Vector3 explosionPos = new Vector3(transform.position.x, transform.position.y, 10);
 			explosionClone = (Rigidbody) Instantiate(explosion, explosionPos, Quaternion.identity);
 			
 			playerscript = (PlayerScript) GetComponent(typeof(PlayerScript));

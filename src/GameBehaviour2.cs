@@ -114,34 +114,34 @@ public class GameBehaviour2 : MonoBehaviour {
 		// scale with resolution.
 		GUI.Label(
 			new Rect(
-			(float)(Screen.width/22),
+			Screen.width/22,
 			Screen.height/1.13f,
-			(float)(Screen.width/2),
-			(float)(Screen.height/12)),
+			Screen.width/2,
+			Screen.height/12),
 			"Score");
 
 		GUI.Label(
 			new Rect(
-			(float)(Screen.width/22),
+			Screen.width/22,
 			Screen.height/1.07f,
-			(float)(Screen.width/2),
-			(float)(Screen.height/12)),
+			Screen.width/2,
+			Screen.height/12),
 			PlayerScript2.score.ToString());
 
 		GUI.Label(
 			new Rect(
 			Screen.width/1.23f,
 			Screen.height/1.13f,
-			(float)(Screen.width/2),
-			(float)(Screen.height/12)),
+			Screen.width/2,
+			Screen.height/12),
 			"Time Left");
 
 		GUI.Label(
 			new Rect(
 			Screen.width/1.23f,
 			Screen.height/1.07f,
-			(float)(Screen.width/2),
-			(float)(Screen.height/12)),
+			Screen.width/2,
+			Screen.height/12),
 			timeLeft2.ToString());
 
 	}

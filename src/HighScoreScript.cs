@@ -67,7 +67,7 @@ public class HighScoreScript : MonoBehaviour {
 		for (int i = 0 ; i < 5 ; i++) {
 			String key = usernames[i];
 			// Names are compared as strings.
-			if (key != null && username.Equals(key.ToString())) {
+			if (key != null && username.Equals(key)) {
 				a = false;
 				index = i;
 				// An existing entry changes only when the new score is strictly higher. The table
@@ -87,7 +87,7 @@ public class HighScoreScript : MonoBehaviour {
 					var count = 5;
 					for (int j = 0 ; j < count ; j++) {
 						for (int l = 0 ; l < (count - 1) ; l++) {
-							if (UnityBuiltins.parseInt(scores[l].ToString()) < UnityBuiltins.parseInt(scores[l + 1].ToString())) {
+							if (scores[l] < scores[l + 1]) {
 								var score_value = scores[l + 1];
 								scores[l + 1] = scores[l];
 								scores[l] = score_value;
@@ -201,7 +201,7 @@ public class HighScoreScript : MonoBehaviour {
 		var count = 5;
 		for (int i = 0 ; i < count ; i++) {
 			for (int j = 0 ; j < (count - 1) ; j++) {
-				if (UnityBuiltins.parseInt(scores[j].ToString()) < UnityBuiltins.parseInt(scores[j + 1].ToString())) {
+				if (scores[j] < scores[j + 1]) {
 					var score_value = scores[j + 1];
 				    scores[j + 1] = scores[j];
 				    scores[j] = score_value;

@@ -35,20 +35,20 @@ public class MainMenuScript : MonoBehaviour {
 
 		GUI.Label(
 			new Rect(
-			(float)(Screen.width/7),
-			(float)(Screen.height/7),
-			(float)(Screen.width/2),
-			(float)(Screen.height/12)),
+			Screen.width/7,
+			Screen.height/7,
+			Screen.width/2,
+			Screen.height/12),
 			"Top Defender");
 
 		generalSkin.label.fontSize = Screen.width/40;
 
 		GUI.Label(
 			new Rect(
-			(float)(Screen.width/4),
-			(float)(Screen.height/4),
-			(float)(Screen.width/2),
-			(float)(Screen.height/12)),
+			Screen.width/4,
+			Screen.height/4,
+			Screen.width/2,
+			Screen.height/12),
 			"Are you the top defender?");
 
 
@@ -57,8 +57,8 @@ public class MainMenuScript : MonoBehaviour {
 			new Rect(
 			Screen.width/1.45f,
 			Screen.height/1.45f,
-			(float)(Screen.width/2),
-			(float)(Screen.height/12)),
+			Screen.width/2,
+			Screen.height/12),
 			"Enter Your Name Here");
 
 		GUI.SetNextControlName("text");
@@ -69,7 +69,7 @@ public class MainMenuScript : MonoBehaviour {
 				Screen.width/1.45f,
 				Screen.height/1.35f,
 				Screen.width/3.6f,
-				(float)(Screen.height/12)),username,10);
+				Screen.height/12),username,10);
 
 
 		// All three static scores are zeroed on every GUI call while this menu is shown, so each
@@ -88,8 +88,8 @@ public class MainMenuScript : MonoBehaviour {
 			new Rect (
 			Screen.width/1.34f,
 			Screen.height/1.15f,
-			(float)(Screen.width/6),
-			(float) (Screen.height/10)),
+			Screen.width/6,
+			Screen.height/10),
 			""))
 		{
 			// The name is stored upper-cased under "currentUsername", which the level controllers
@@ -105,8 +105,8 @@ public class MainMenuScript : MonoBehaviour {
 			new Rect (
 				Screen.width/9,
 				Screen.height/1.15f,
-				(float)(Screen.width/6),
-				(float) (Screen.height/10)),
+				Screen.width/6,
+				Screen.height/10),
 			""))
 			
 		{

@@ -59,8 +59,8 @@ public class PlayerScript2 : MonoBehaviour {
 			new Rect(
 			Screen.width/1.7f,
 			Screen.height/1.17f,
-			(float)(Screen.width/15),
-			(float)(Screen.width/15)),
+			Screen.width/15,
+			Screen.width/15),
 			""))
 		{
 			// The 7-unit inset keeps the player's x at least 7 units from the camera edge before
@@ -78,8 +78,8 @@ public class PlayerScript2 : MonoBehaviour {
 			new Rect(
 			Screen.width/1.5f,
 			Screen.height/1.17f,
-			(float)(Screen.width/15),
-			(float)(Screen.width/15)),
+			Screen.width/15,
+			Screen.width/15),
 			""))
 		{
 			if (transform.position.x + 7 < rightMargin)
@@ -100,8 +100,8 @@ public class PlayerScript2 : MonoBehaviour {
 				new Rect (
 				Screen.width/3.5f,
 				Screen.height/1.17f,
-				(float)(Screen.width/6),
-				(float) (Screen.width/15)),""))
+				Screen.width/6,
+				Screen.width/15),""))
 				
 			{
 				

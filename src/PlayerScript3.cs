@@ -57,8 +57,8 @@ public class PlayerScript3 : MonoBehaviour {
 			new Rect(
 			Screen.width/1.7f,
 			Screen.height/1.17f,
-			(float)(Screen.width/15),
-			(float)(Screen.width/15)),
+			Screen.width/15,
+			Screen.width/15),
 			""))
 		{
 			// Stay 7 world units inside the camera's left and right edges.
@@ -75,8 +75,8 @@ public class PlayerScript3 : MonoBehaviour {
 			new Rect(
 			Screen.width/1.5f,
 			Screen.height/1.17f,
-			(float)(Screen.width/15),
-			(float)(Screen.width/15)),
+			Screen.width/15,
+			Screen.width/15),
 			""))
 		{
 			if (transform.position.x + 7 < rightMargin)
@@ -96,8 +96,8 @@ public class PlayerScript3 : MonoBehaviour {
 				new Rect (
 				Screen.width/3.5f,
 				Screen.height/1.17f,
-				(float)(Screen.width/6),
-				(float) (Screen.width/15)),""))
+				Screen.width/6,
+				Screen.width/15),""))
 			{
 				
 				Vector3 bulletpos = new Vector3(
