@@ -46,18 +46,14 @@ public class CannonController : MonoBehaviour
                 transform.Rotate(0, 0, RuntimeServices.UnboxSingle(amountToRotate));
             }
 
-        Rigidbody bulletCopy = null;
-        Vector3 vector;
-        Vector3 vector2;
         if (spaceDown)
         {
             spaceDown = false;
             // The shell spawns at the same fixed depth used for enemies, so their triggers meet in
             // one plane.
-            vector = new Vector3(transform.position.x, transform.position.y, 8.712966f);
-            bulletCopy = (Rigidbody)Instantiate(bullet, vector, Quaternion.identity);
-            vector2 = transform.right;
-            bulletCopy.rigidbody.AddForce(vector2 * bulletSpeed, ForceMode.Impulse);
+            Vector3 vector = new Vector3(transform.position.x, transform.position.y, 8.712966f);
+            Rigidbody bulletCopy = (Rigidbody)Instantiate(bullet, vector, Quaternion.identity);
+            bulletCopy.rigidbody.AddForce(transform.right * bulletSpeed, ForceMode.Impulse);
         }
     }
 }

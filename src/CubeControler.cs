@@ -20,23 +20,22 @@ public class CubeControler : MonoBehaviour
 
     public virtual void Update()
     {
-        Rigidbody copycat = null;
         // GetKey is true on every frame the key is held, so a held number key spawns one
         // projectile per frame at this object's pose.
         if (Input.GetKey("1"))
-            copycat = (Rigidbody)Instantiate(projectile1, transform.position, transform.rotation);
+            Instantiate(projectile1, transform.position, transform.rotation);
 
         if (Input.GetKey("2"))
-            copycat = (Rigidbody)Instantiate(projectile2, transform.position, transform.rotation);
+            Instantiate(projectile2, transform.position, transform.rotation);
 
         if (Input.GetKey("3"))
-            copycat = (Rigidbody)Instantiate(projectile3, transform.position, transform.rotation);
+            Instantiate(projectile3, transform.position, transform.rotation);
 
         if (Input.GetKey("4"))
-            copycat = (Rigidbody)Instantiate(projectile4, transform.position, transform.rotation);
+            Instantiate(projectile4, transform.position, transform.rotation);
 
         // Fires only on the frame space is pressed, at a fixed world point.
         if (Input.GetKeyDown("space"))
-            copycat = (Rigidbody)Instantiate(projectile2, new Vector3(0, 0, 5), Quaternion.identity);
+            Instantiate(projectile2, new Vector3(0, 0, 5), Quaternion.identity);
     }
 }

@@ -50,16 +50,13 @@ public class EnemyBehaviour : MonoBehaviour{
 		if (health<1){
 			// Destroy is deferred, so the explosion and the 10-point award below still happen.
 			Destroy(gameObject);
-			Rigidbody explosionClone = null;
 			Vector3 explosionPos = new Vector3(transform.position.x, transform.position.y, 10);
-			explosionClone = (Rigidbody) Instantiate(explosion, explosionPos, Quaternion.identity);
+			Instantiate(explosion, explosionPos, Quaternion.identity);
 			playerscript = (PlayerScript) GetComponent(typeof(PlayerScript));
 			PlayerScript.score += 10;
 
-            PlayerScript2 ps2 = (PlayerScript2)GetComponent(typeof(PlayerScript2));
             PlayerScript2.score += 10;
 
-            PlayerScript3 ps3 = (PlayerScript3)GetComponent(typeof(PlayerScript3));
             PlayerScript3.score += 10;
 		}
 		
@@ -83,9 +80,8 @@ public class EnemyBehaviour : MonoBehaviour{
 		// 149 steps.
 		float fireproject = Random.Range(1,150);
 		if (fireproject==1){
-			Rigidbody shot = null;
 			Vector3 shotPos = new Vector3(transform.position.x, transform.position.y, 4);
-			shot = (Rigidbody) Instantiate(bullet, shotPos, Quaternion.identity);
+			Instantiate(bullet, shotPos, Quaternion.identity);
 		}
 	}
 	public virtual void OnTriggerEnter (Collider otherObject){
@@ -93,17 +89,14 @@ public class EnemyBehaviour : MonoBehaviour{
 		// Touching another enemy destroys this one and adds 50 to each score.
 		if (otherObject.gameObject.tag=="Enemy"){
 			Destroy(gameObject);
-			Rigidbody explosionClone = null;
 			Vector3 explosionPos = new Vector3(transform.position.x, transform.position.y, 10);
-			explosionClone = (Rigidbody) Instantiate(explosion, explosionPos, Quaternion.identity);
+			Instantiate(explosion, explosionPos, Quaternion.identity);
 			
 			playerscript = (PlayerScript) GetComponent(typeof(PlayerScript));
 			PlayerScript.score += 50;
 
-            PlayerScript2 ps2 = (PlayerScript2)GetComponent(typeof(PlayerScript2));
             PlayerScript2.score += 50;
 
-            PlayerScript3 ps3 = (PlayerScript3)GetComponent(typeof(PlayerScript3));
             PlayerScript3.score += 50;
 			
 			

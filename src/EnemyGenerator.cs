@@ -56,7 +56,6 @@ public class EnemyGenerator : MonoBehaviour
     {
         Rigidbody enemy = null;
         int randomize;
-        randomize = default(int);
         // The int Range excludes its upper bound, so this is 1 (ground) or 2 (air) with even odds.
         randomize = UnityEngine.Random.Range(1, 3);
         int type;
@@ -70,15 +69,11 @@ public class EnemyGenerator : MonoBehaviour
         Vector3 vector_1;
         float height_3;
         Vector3 vector_2;
-        float height_4;
         Vector3 vector_3;
-        float height_5;
         Vector3 vector_4;
-        float height_6;
         Vector3 vector_5;
         if (randomize == 1)
         {
-            type = default(int);
             // 1 to 3, one value per ground prefab.
             type = UnityEngine.Random.Range(1, 4);
             groundYPosition = GameObject.FindWithTag("Ground").transform.position.y;
@@ -120,34 +115,30 @@ public class EnemyGenerator : MonoBehaviour
 
         if (randomize == 2)
         {
-            randomy = default(int);
             randomy = UnityEngine.Random.Range(1, 4);
             // Air enemies fly 25 world units below the top edge of the view.
             height = (topMargin - 25);
             if (randomy == 1)
             {
                 enemy = (Rigidbody)Instantiate(air1, new Vector3(rightMargin, height, 8.712966f), Quaternion.identity);
-                height_4 = height;
                 vector_3 = enemy.transform.position;
-                vector_3.y = height_4;
+                vector_3.y = height;
                 enemy.transform.position = vector_3;
             }
 
             if (randomy == 2)
             {
                 enemy = (Rigidbody)Instantiate(air2, new Vector3(rightMargin, height, 8.712966f), Quaternion.identity);
-                height_5 = height;
                 vector_4 = enemy.transform.position;
-                vector_4.y = height_5;
+                vector_4.y = height;
                 enemy.transform.position = vector_4;
             }
 
             if (randomy == 3)
             {
                 enemy = (Rigidbody)Instantiate(air3, new Vector3(rightMargin, height, 8.712966f), Quaternion.identity);
-                height_6 = height;
                 vector_5 = enemy.transform.position;
-                vector_5.y = height_6;
+                vector_5.y = height;
                 enemy.transform.position = vector_5;
             }
         }

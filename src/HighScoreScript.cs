@@ -37,9 +37,8 @@ public class HighScoreScript : MonoBehaviour {
 		// steps by 11.5 per slot: slot 1 gives -92.5 and slot 5 gives -46.5.
 		foreach (int i in scores) {
 			var z_position = -104 + identifier*11.5f;
-			var r = default(Rigidbody);
 			var position = new Vector3(50, z_position, 2);
-			r = ((Rigidbody)UnityEngine.Object.Instantiate(sphere, position, Quaternion.identity));
+			UnityEngine.Object.Instantiate(sphere, position, Quaternion.identity);
 			identifier++;
 		}
 		return;
@@ -55,9 +54,7 @@ public class HighScoreScript : MonoBehaviour {
 	/// the entry is inserted by rank and lower entries shift down.
 	/// </summary>
 	public static void SaveHighScore(System.Object username, System.Object score) {
-		var ab = true;
 		var a = true;
-		var index= default(int);
 		// The saved table is read first, so a game that ends before the high-score scene has been
 		// opened in this run keeps the stored entries.
 		for (int i = 0 ; i < 5 ; i++) {
@@ -69,14 +66,10 @@ public class HighScoreScript : MonoBehaviour {
 			// Names are compared as strings.
 			if (key != null && username.Equals(key)) {
 				a = false;
-				index = i;
 				// An existing entry changes only when the new score is strictly higher. The table
 				// is then re-sorted in descending order, and each swap moves the name with its
 				// score.
 				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", score, scores[i]))) {
-					String score_key = RuntimeServices.op_Addition("score", i);
-					String username_key = RuntimeServices.op_Addition("username", i);
-					
 					// Display the array before sorting
 					print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(usernames[0], " "), scores[0]));
 					print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(usernames[1], " "), scores[1]));
@@ -110,7 +103,7 @@ public class HighScoreScript : MonoBehaviour {
 			}
 		}
 		// a stays true only when no slot matched the name.
-		if (a == ab) {
+		if (a) {
 			// The person is not in the highscores
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", score, scores[0]))) {
 				PlayerPrefs.SetString("username4", usernames[3]);

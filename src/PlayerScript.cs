@@ -53,29 +53,27 @@ public class PlayerScript : MonoBehaviour {
 		return;
 	}
 	public virtual void OnGUI() {
-		var amount = default(float);
 		GUI.skin = leftSkin;
 		// RepeatButton reports true on every OnGUI pass while it is held. The 7-unit margin stops
 		// the player before it reaches the screen edge.
 		if (GUI.RepeatButton(new Rect(Screen.width / 1.7f, Screen.height / 1.17f, Screen.width / 15, Screen.width / 15), string.Empty)) {
 			if (!(transform.position.x - 7 <= leftMargin)) {
-				amount = UnityEngine.Time.deltaTime * moveSpeed;
+				var amount = UnityEngine.Time.deltaTime * moveSpeed;
 				transform.Translate(Vector3.left * amount);
 			}
 		}
 		GUI.skin = rightSkin;
 		if (GUI.RepeatButton(new Rect(Screen.width / 1.5f, Screen.height / 1.17f, Screen.width / 15, Screen.width / 15), string.Empty)) {
 			if (!(transform.position.x + 7 >= rightMargin)) {
-				var amount_1 = UnityEngine.Time.deltaTime * moveSpeed;
-				transform.Translate(Vector3.right * amount_1);
+				var amount = UnityEngine.Time.deltaTime * moveSpeed;
+				transform.Translate(Vector3.right * amount);
 			}
 		}
 		if (canShoot) {
 			GUI.skin = shootSkin;
-			var newBullet = default(Rigidbody);
 			if (GUI.Button(new Rect(Screen.width / 3.5f, Screen.height / 1.17f, Screen.width / 6, Screen.width / 15), string.Empty)) {
 				var bulletPosition = new Vector3(transform.position.x, transform.position.y, 8);
-				newBullet = ((Rigidbody)Instantiate(bullet, bulletPosition, Quaternion.identity));
+				var newBullet = ((Rigidbody)Instantiate(bullet, bulletPosition, Quaternion.identity));
 				// Bullets fire along the player's up axis, rotated by its z angle.
 				var shootingDirection = Quaternion.Euler(new Vector3(0, 0, transform.eulerAngles.z)) * transform.up;
 				newBullet.rigidbody.AddRelativeForce(shootingDirection * bulletSpeed, ForceMode.Impulse);
@@ -85,10 +83,9 @@ public class PlayerScript : MonoBehaviour {
 		return;
 	}
 	public virtual void FixedUpdate() {
-		var amount = default(float);
 		// GetAxis is smoothed, so speed ramps up while the key is held.
 		if (!(transform.position.x + 7 >= rightMargin) && Input.GetKey("right")) {
-			amount = UnityEngine.Input.GetAxis("Horizontal") * UnityEngine.Time.deltaTime * moveSpeed;
+			var amount = UnityEngine.Input.GetAxis("Horizontal") * UnityEngine.Time.deltaTime * moveSpeed;
 			transform.Translate(Vector3.right * amount);
 		}
 		if (!(transform.position.x - 7 <= leftMargin) && Input.GetKey("left")) {
@@ -99,11 +96,10 @@ public class PlayerScript : MonoBehaviour {
 		}
 
 		if (canShoot) {
-			var newBullet = default(Rigidbody);
 			// The keyboard and the on-screen button share canShoot and the same cooldown.
 			if (spaceDown) {
 				var bulletPosition = new Vector3(transform.position.x, transform.position.y, 8);
-				newBullet = ((Rigidbody)Instantiate(bullet, bulletPosition, Quaternion.identity));
+				var newBullet = ((Rigidbody)Instantiate(bullet, bulletPosition, Quaternion.identity));
 				var shootingDirection = Quaternion.Euler(new Vector3(0, 0, transform.eulerAngles.z)) * transform.up;
 				newBullet.rigidbody.AddRelativeForce(shootingDirection * bulletSpeed, ForceMode.Impulse);
 				canShoot = false;
