@@ -17,7 +17,7 @@ public class BasketControler : MonoBehaviour
     public virtual void FixedUpdate()
     {
         // Horizontal input slides it left or right at moveSpeed units per second.
-        float velocity = Input.GetAxis("Horizontal") * Time.deltaTime * moveSpeed;
-        transform.Translate(Vector3.right * velocity);
+        float distance = Input.GetAxis("Horizontal") * Time.deltaTime * moveSpeed;
+        transform.Translate(Vector3.right * distance);
     }
 }

@@ -18,10 +18,10 @@ public class BulletController : MonoBehaviour
 
     public virtual void Start()
     {
-        float num = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y;
+        float bottomMargin = Camera.main.ScreenToWorldPoint(new Vector3(0, 0, 0)).y;
         // Top face of the ground: the view's bottom world y plus the ground's full y scale, since
         // the ground is centered half its height above that edge.
-        groundHeight = num + GameObject.FindWithTag("Ground").transform.localScale.y;
+        groundHeight = bottomMargin + GameObject.FindWithTag("Ground").transform.localScale.y;
     }
 
     public virtual void Update()

@@ -26,26 +26,23 @@ public class BulletGenerator : MonoBehaviour
 
     public virtual void generateBullets()
     {
-        float camera01postion;
-        float camera02postion;
-        float camera03postion;
         // Points 10 pixels inside the screen's left, right and top edges, in world units.
-        camera01postion = Camera.main.ScreenToWorldPoint(new Vector3(10, 0, 0)).x;
-        camera02postion = Camera.main.ScreenToWorldPoint(new Vector3((Screen.width - 10), 0, 0)).x;
-        camera03postion = Camera.main.ScreenToWorldPoint(new Vector3(0, (Screen.height - 10), 0)).y;
+        float leftPosition = Camera.main.ScreenToWorldPoint(new Vector3(10, 0, 0)).x;
+        float rightPosition = Camera.main.ScreenToWorldPoint(new Vector3((Screen.width - 10), 0, 0)).x;
+        float topPosition = Camera.main.ScreenToWorldPoint(new Vector3(0, (Screen.height - 10), 0)).y;
         int whichBullet;
         // The int Range excludes 5, so this is 1 to 4, one value per prefab.
         whichBullet = UnityEngine.Random.Range(1, 5);
         if (whichBullet == 1)
-            Instantiate(bullet1, new Vector3(UnityEngine.Random.Range((camera01postion + 15), (camera02postion - 15)), camera03postion, 6), Quaternion.identity);
+            Instantiate(bullet1, new Vector3(UnityEngine.Random.Range((leftPosition + 15), (rightPosition - 15)), topPosition, 6), Quaternion.identity);
 
         if (whichBullet == 2)
-            Instantiate(bullet2, new Vector3(UnityEngine.Random.Range((camera01postion + 15), (camera02postion - 15)), camera03postion, 6), Quaternion.identity);
+            Instantiate(bullet2, new Vector3(UnityEngine.Random.Range((leftPosition + 15), (rightPosition - 15)), topPosition, 6), Quaternion.identity);
 
         if (whichBullet == 3)
-            Instantiate(bullet3, new Vector3(UnityEngine.Random.Range((camera01postion + 15), (camera02postion - 15)), camera03postion, 6), Quaternion.identity);
+            Instantiate(bullet3, new Vector3(UnityEngine.Random.Range((leftPosition + 15), (rightPosition - 15)), topPosition, 6), Quaternion.identity);
 
         if (whichBullet == 4)
-            Instantiate(bullet4, new Vector3(UnityEngine.Random.Range((camera01postion + 15), (camera02postion - 15)), camera03postion, 6), Quaternion.identity);
+            Instantiate(bullet4, new Vector3(UnityEngine.Random.Range((leftPosition + 15), (rightPosition - 15)), topPosition, 6), Quaternion.identity);
     }
 }

@@ -51,8 +51,8 @@ public class CannonController : MonoBehaviour
             spaceDown = false;
             // The shell spawns at the same fixed depth used for enemies, so their triggers meet in
             // one plane.
-            Vector3 vector = new Vector3(transform.position.x, transform.position.y, 8.712966f);
-            Rigidbody bulletCopy = (Rigidbody)Instantiate(bullet, vector, Quaternion.identity);
+            Vector3 position = new Vector3(transform.position.x, transform.position.y, 8.712966f);
+            Rigidbody bulletCopy = (Rigidbody)Instantiate(bullet, position, Quaternion.identity);
             bulletCopy.rigidbody.AddForce(transform.right * bulletSpeed, ForceMode.Impulse);
         }
     }

@@ -62,7 +62,7 @@ public class EnemyGenerator : MonoBehaviour
         float groundYPosition;
         float objectHeight;
         float height;
-        int randomy;
+        int airType;
         float height_1;
         Vector3 vector;
         float height_2;
@@ -115,10 +115,10 @@ public class EnemyGenerator : MonoBehaviour
 
         if (randomize == 2)
         {
-            randomy = UnityEngine.Random.Range(1, 4);
+            airType = UnityEngine.Random.Range(1, 4);
             // Air enemies fly 25 world units below the top edge of the view.
             height = (topMargin - 25);
-            if (randomy == 1)
+            if (airType == 1)
             {
                 enemy = (Rigidbody)Instantiate(air1, new Vector3(rightMargin, height, 8.712966f), Quaternion.identity);
                 vector_3 = enemy.transform.position;
@@ -126,7 +126,7 @@ public class EnemyGenerator : MonoBehaviour
                 enemy.transform.position = vector_3;
             }
 
-            if (randomy == 2)
+            if (airType == 2)
             {
                 enemy = (Rigidbody)Instantiate(air2, new Vector3(rightMargin, height, 8.712966f), Quaternion.identity);
                 vector_4 = enemy.transform.position;
@@ -134,7 +134,7 @@ public class EnemyGenerator : MonoBehaviour
                 enemy.transform.position = vector_4;
             }
 
-            if (randomy == 3)
+            if (airType == 3)
             {
                 enemy = (Rigidbody)Instantiate(air3, new Vector3(rightMargin, height, 8.712966f), Quaternion.identity);
                 vector_5 = enemy.transform.position;

@@ -72,14 +72,14 @@ public class GameBehaviour : MonoBehaviour {
 		// chance.
 		var value = UnityEngine.Random.Range(1, 3);
 		// Screen pixel values are used directly as world y positions.
-		var height_1 = Screen.height / 11;
-		var height_2 = Screen.height / 23;
+		var rightHeight = Screen.height / 11;
+		var leftHeight = Screen.height / 23;
 		if (value == 1) {
-			enemy_instance = ((Rigidbody)Instantiate(enemy, new Vector3(rightMargin, height_1, 8), Quaternion.identity));
+			enemy_instance = ((Rigidbody)Instantiate(enemy, new Vector3(rightMargin, rightHeight, 8), Quaternion.identity));
 			((EnemyBehaviour)(enemy_instance.GetComponent(typeof(EnemyBehaviour)))).direction = 1;
 		}
 		if (value == 2) {
-			enemy_instance = ((Rigidbody)Instantiate(enemy, new Vector3(leftMargin, height_2, 8), Quaternion.identity));
+			enemy_instance = ((Rigidbody)Instantiate(enemy, new Vector3(leftMargin, leftHeight, 8), Quaternion.identity));
 			((EnemyBehaviour)(enemy_instance.GetComponent(typeof(EnemyBehaviour)))).direction = 2;
 			enemy_instance.renderer.material = enemyMaterial;
 		}

@@ -25,7 +25,7 @@ public class GroundController : MonoBehaviour
     public virtual void FixedUpdate()
     {
         // Moves left at moveSpeed world units per second.
-        float velocity = Time.deltaTime * moveSpeed;
-        transform.Translate(Vector3.left * velocity);
+        float distance = Time.deltaTime * moveSpeed;
+        transform.Translate(Vector3.left * distance);
     }
 }

@@ -32,14 +32,14 @@ public class HighScoreScript : MonoBehaviour {
 		// A zero-delay Invoke runs GetHighScore later on, not inside this call. The arrays still
 		// hold whatever was in them when the spheres below are placed.
 		Invoke("GetHighScore", 0);
-		int identifier = 1;
+		int slot = 1;
 		// One sphere is spawned per slot, and only the slot count is used. The second coordinate
 		// steps by 11.5 per slot: slot 1 gives -92.5 and slot 5 gives -46.5.
 		foreach (int i in scores) {
-			var z_position = -104 + identifier*11.5f;
-			var position = new Vector3(50, z_position, 2);
+			var y_position = -104 + slot*11.5f;
+			var position = new Vector3(50, y_position, 2);
 			UnityEngine.Object.Instantiate(sphere, position, Quaternion.identity);
-			identifier++;
+			slot++;
 		}
 		return;
 	}
@@ -54,7 +54,7 @@ public class HighScoreScript : MonoBehaviour {
 	/// the entry is inserted by rank and lower entries shift down.
 	/// </summary>
 	public static void SaveHighScore(System.Object username, System.Object score) {
-		var a = true;
+		var isNewName = true;
 		// The saved table is read first, so a game that ends before the high-score scene has been
 		// opened in this run keeps the stored entries.
 		for (int i = 0 ; i < 5 ; i++) {
@@ -65,7 +65,7 @@ public class HighScoreScript : MonoBehaviour {
 			String key = usernames[i];
 			// Names are compared as strings.
 			if (key != null && username.Equals(key)) {
-				a = false;
+				isNewName = false;
 				// An existing entry changes only when the new score is strictly higher. The table
 				// is then re-sorted in descending order, and each swap moves the name with its
 				// score.
@@ -102,8 +102,8 @@ public class HighScoreScript : MonoBehaviour {
 				break;
 			}
 		}
-		// a stays true only when no slot matched the name.
-		if (a) {
+		// isNewName stays true only when no slot matched the name.
+		if (isNewName) {
 			// The person is not in the highscores
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", score, scores[0]))) {
 				PlayerPrefs.SetString("username4", usernames[3]);

@@ -16,8 +16,8 @@ public class WheelController : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        float direction = Input.GetAxis("Horizontal") * Time.deltaTime * rotateSpeed;
+        float angle = Input.GetAxis("Horizontal") * Time.deltaTime * rotateSpeed;
         // Spins about the down axis, so positive input turns opposite to a rotation about up.
-        transform.Rotate(Vector3.down * direction);
+        transform.Rotate(Vector3.down * angle);
     }
 }
